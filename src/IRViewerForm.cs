@@ -137,11 +137,12 @@ namespace IRViewer
         /// </summary>
         private void loadOtherFiles(string filename)
         {
-            string dir = filename.Substring(0, filename.LastIndexOf('\\'));//当前文件的目录
+            string dir = filename.Substring(0, filename.LastIndexOf(Path.DirectorySeparatorChar));//当前文件的目录
             // For "D:\a.ima" the directory is "D:", which names the current directory on that
             // drive. The root separator is put back.
-            if (dir.IndexOf('\\') == -1) dir += "\\";//如果是盘符，例如：D:，那么要加上"\\"(转义)
+            if (dir.IndexOf(Path.DirectorySeparatorChar) == -1) dir += Path.DirectorySeparatorChar;//如果是盘符，例如：D:，那么要加上"\\"(转义)
             this.FileNames = new List<string>(Directory.GetFiles(dir, "*" + filename.Substring(filename.LastIndexOf('.'))));
+            this.FileNames.Sort();
             if (this.FileNames != null && this.FileNames.Count > 1)
             {
                 //判断上一张、下一张按钮是否可用
@@ -593,7 +594,7 @@ namespace IRViewer
             }
             else if (IRControlIndex == 2)
             {
-                axIRImageOCX2.AddPoly();
+                axIRImageOCX2.AddPolyline();
             }
            
         }
@@ -892,7 +893,7 @@ namespace IRViewer
                     e.Handled = true;
                     this.调色版取反ToolStripMenuItem.Checked = false;
                     CurColorIndex = 4;
-                    setColorIndex(1);
+                    setColorIndex(4);
                 }
                
                 return;
@@ -908,7 +909,7 @@ namespace IRViewer
                     {
                         CurColorIndex += 6;
                     }
-                    setColorIndex(1);
+                    setColorIndex(4);
                 }
             }
         }
@@ -1710,15 +1711,14 @@ namespace IRViewer
         private void loadOldConfig()
         {
             // A missing value makes ToString on null throw. The catch then keeps the defaults:
-            // palette 1 with inversion off. Registry value names are case-insensitive, so
-            // "colorinv" reads what FormClosing wrote as "colorInv".
+            // palette 1 with inversion off.
             try
             {
                 RegistryKey reg = RegKeyLan.CreateSubKey("SoftWare\\CYRENOR\\IRViewer");
                 object oldcolorIndex = reg.GetValue("colorindex");
                 CurColorIndex = int.Parse(oldcolorIndex.ToString());
 
-                oldcolorIndex = reg.GetValue("colorinv");
+                oldcolorIndex = reg.GetValue("colorInv");
                 this.调色版取反ToolStripMenuItem.Checked = oldcolorIndex.ToString().Equals("1") ? true : false;
             }
             catch (Exception ex)
