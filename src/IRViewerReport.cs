@@ -31,16 +31,19 @@ namespace IRViewer
         /// </summary>
         private string toWord2()
         {
+            // FSC hides itself through its own thread, which needs its window first. Mono's
+            // ShowDialog disables every open form on the way; this one is enabled again, as on
+            // Windows, so that the current file's fields are saved.
+            while (!FSC.IsHandleCreated)
+            {
+                Thread.Sleep(10);
+            }
+            this.Enabled = true;
             IsNeedSaveChange = true;
             saveAnaReportDataToFile();
             string shownFile = CurFileName;
             int shownIndex = FileCur;
             string filename = Path.Combine(Path.GetDirectoryName(FileNames[0]), "Report.docx");
-            // FSC hides itself through its own thread, which needs its window first.
-            while (!FSC.IsHandleCreated)
-            {
-                Thread.Sleep(10);
-            }
             using (WordprocessingDocument doc = WordprocessingDocument.Create(filename, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
                 doc.AddMainDocumentPart().Document = new Document(new Body());

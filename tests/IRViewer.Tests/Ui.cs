@@ -100,4 +100,12 @@ namespace IRViewer.Tests
             Call(pane, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
         }
     }
+
+    /// <summary>A test with its own copy of the samples.</summary>
+    public abstract class SampleTest
+    {
+        protected readonly string dir = Ui.Samples();
+
+        protected string Sample(string name) { return Path.Combine(dir, name); }
+    }
 }

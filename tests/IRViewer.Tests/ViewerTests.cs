@@ -8,12 +8,8 @@ using static IRViewer.Tests.Ui;
 
 namespace IRViewer.Tests
 {
-    public class ViewerTests
+    public class ViewerTests : SampleTest
     {
-        private readonly string dir = Samples();
-
-        private string Sample(string name) { return Path.Combine(dir, name); }
-
         private static string Status(Form viewer) { return Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text; }
 
         private static bool Enabled(Form viewer, string item) { return Get<ToolStripItem>(viewer, item).Enabled; }
