@@ -32,13 +32,16 @@ namespace IRViewer
         private string toWord2()
         {
             // FSC hides itself through its own thread, which needs its window first. Mono's
-            // ShowDialog disables every open form on the way; this one is enabled again, as on
-            // Windows, so that the current file's fields are saved.
+            // ShowDialog disables every open form, and hiding it enables none again; the forms of
+            // this thread are enabled, as on Windows, so that the current file's fields are saved.
             while (!FSC.IsHandleCreated)
             {
                 Thread.Sleep(10);
             }
-            this.Enabled = true;
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                if (form != FSC) form.Enabled = true;
+            }
             IsNeedSaveChange = true;
             saveAnaReportDataToFile();
             string shownFile = CurFileName;

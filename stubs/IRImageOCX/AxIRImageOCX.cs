@@ -111,7 +111,8 @@ namespace AxIRImageOCXLibSingle
 
         public void MenuFunction(int command)
         {
-            MessageBox.Show("The vendor's dialog for this command is not part of this build.", "MenuFunction " + command);
+            string name = "MenuFunction " + command;
+            MessageBox.Show(name + ": the vendor's dialog for this command is not part of this build.", name);
         }
 
         public void ShowMaxPoint(bool show) { ShowMark("Max-", show); }
