@@ -162,7 +162,7 @@ namespace AxIRImageOCXLibSingle
         {
             if (grid == null) return string.Empty;
             return string.Join(",", marks.Where(m => m.StartsWith(kind + "-"))
-                .Select(m => MarkTemp(m).ToString("0.0", CultureInfo.InvariantCulture)));
+                .Select(m => MarkTemp(Kind(m), Cells(m)).ToString("0.0", CultureInfo.InvariantCulture)));
         }
 
         private static string Kind(string mark) { return mark.Substring(0, mark.IndexOf('-')); }
@@ -179,10 +179,9 @@ namespace AxIRImageOCXLibSingle
             return Array.ConvertAll(mark.Substring(kind.Length + 1).Split(','), int.Parse);
         }
 
-        private float MarkTemp(string mark)
+        /// <summary>The highest temperature inside a mark of the kind given, on its cells.</summary>
+        private float MarkTemp(string kind, int[] n)
         {
-            string kind = Kind(mark);
-            int[] n = Cells(mark);
             if (n.Length == 2) return grid[n[1]][n[0]];
             float best = float.MinValue;
             if (kind == "L" || kind == "PL")
@@ -301,7 +300,7 @@ namespace AxIRImageOCXLibSingle
                     else if (kind == "R" || kind == "PG") g.DrawRectangle(Pens.White, box.X, box.Y, box.Width, box.Height);
                     else g.DrawLine(Pens.White, a, b);
                 }
-                g.DrawString(kind + " " + MarkTemp(mark).ToString("0.0") + "°C", Font, Brushes.White, a.X + 4, a.Y + 4);
+                g.DrawString(kind + " " + MarkTemp(kind, n).ToString("0.0") + "°C", Font, Brushes.White, a.X + 4, a.Y + 4);
             }
         }
     }
