@@ -73,6 +73,7 @@ namespace IRViewer
             }
             FileCur = shownIndex;
             setFileName(shownFile);
+            loadOtherFiles(shownFile);
             return filename;
         }
 

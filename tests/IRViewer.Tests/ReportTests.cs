@@ -63,6 +63,8 @@ namespace IRViewer.Tests
                 Assert.Equal(new[] { "IR-CAM S1", "IR-CAM S1", "IR-CAM S2", "IR-CAM S2" }, lines.Where(l => l.StartsWith("Device")).Select(l => l.Substring(8)));
                 Assert.Equal(new[] { "Company: ", "Company: ACME", "Company: ", "Company: " }, lines.Where(l => l.StartsWith("Company")));
                 Assert.Equal(Sample("site2.ima"), Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text);
+                Click(viewer, "IRViewer_KeyDown", new KeyEventArgs(Keys.Right));
+                Assert.Equal(Sample("site3.ima"), Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text);
             }
         }
 
