@@ -5,14 +5,14 @@ using static IRViewer.Tests.Ui;
 
 namespace IRViewer.Tests
 {
-    public class LanguageTests
+    public class LanguageTests : SampleTest
     {
         private static string Text(Form viewer, string item) { return Get<ToolStripItem>(viewer, item).Text; }
 
         [Fact]
         public void LanguageMenuRelabelsSavesTheMarksAndIsKeptForTheNextStart()
         {
-            string file = Path.Combine(Samples(), "site1.ima");
+            string file = Sample("site1.ima");
             try
             {
                 using (Form viewer = Start(file))
@@ -48,7 +48,7 @@ namespace IRViewer.Tests
         [Fact]
         public void F3AndF4PickTheGreyPalette()
         {
-            using (Form viewer = Start(Path.Combine(Samples(), "site2.ima")))
+            using (Form viewer = Start(Sample("site2.ima")))
             {
                 Click(viewer, "IRViewer_KeyDown", new KeyEventArgs(Keys.F3));
                 Assert.True(Get<ToolStripMenuItem>(viewer, "灰阶色ToolStripMenuItem").Checked);

@@ -62,9 +62,9 @@ namespace IRViewer.Tests
                     lines.Where(l => l.StartsWith("Infrared")));
                 Assert.Equal(new[] { "IR-CAM S1", "IR-CAM S1", "IR-CAM S2", "IR-CAM S2" }, lines.Where(l => l.StartsWith("Device")).Select(l => l.Substring(8)));
                 Assert.Equal(new[] { "Company: ", "Company: ACME", "Company: ", "Company: " }, lines.Where(l => l.StartsWith("Company")));
-                Assert.Equal(Sample("site2.ima"), Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text);
+                Assert.Equal(Sample("site2.ima"), Status(viewer));
                 Click(viewer, "IRViewer_KeyDown", new KeyEventArgs(Keys.Right));
-                Assert.Equal(Sample("site3.ima"), Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text);
+                Assert.Equal(Sample("site3.ima"), Status(viewer));
             }
         }
 

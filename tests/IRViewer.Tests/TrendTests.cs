@@ -1,18 +1,16 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using static IRViewer.Tests.Ui;
 
 namespace IRViewer.Tests
 {
-    public class TrendTests
+    public class TrendTests : SampleTest
     {
         [Fact]
         public void TrendHoldsEachFilesHighestTemperatureAndAClickShowsThatFile()
         {
-            string dir = Samples();
-            using (Form viewer = Start(Path.Combine(dir, "site2.ima")))
+            using (Form viewer = Start(Sample("site2.ima")))
             {
                 Click(viewer, "toolStripButtonTrend_Click");
                 using (FormTrend trend = Get<FormTrend>(viewer, "FT"))
@@ -23,7 +21,7 @@ namespace IRViewer.Tests
 
                     int x = (int)Call(picture, "get_IntervalLeft") + 2 * (int)Call(picture, "get_PixInterval") + 10;
                     Call(trend, "pictureBox1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, x, 50, 0));
-                    Assert.Equal(Path.Combine(dir, "site3.ima"), Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text);
+                    Assert.Equal(Sample("site3.ima"), Status(viewer));
                     Assert.Equal(2, Call(picture, "get_CurPointIndex"));
                     Click(viewer, "toolStripButtonNext_Click");
                     Assert.Equal(3, Call(picture, "get_CurPointIndex"));

@@ -71,6 +71,12 @@ namespace IRViewer.Tests
             return (T)target.GetType().GetField(field, All).GetValue(target);
         }
 
+        /// <summary>The file the status bar names.</summary>
+        public static string Status(Form viewer)
+        {
+            return Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text;
+        }
+
         /// <summary>Answers the next modal window of this thread once it is shown.</summary>
         public static void Answer(Action<Form> act)
         {

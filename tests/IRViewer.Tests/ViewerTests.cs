@@ -10,8 +10,6 @@ namespace IRViewer.Tests
 {
     public class ViewerTests : SampleTest
     {
-        private static string Status(Form viewer) { return Get<ToolStripStatusLabel>(viewer, "toolStripStatusLabelInfo").Text; }
-
         private static bool Enabled(Form viewer, string item) { return Get<ToolStripItem>(viewer, item).Enabled; }
 
         [Fact]
