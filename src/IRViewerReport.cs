@@ -34,13 +34,15 @@ namespace IRViewer
             // FSC hides itself through its own thread, which needs its window first. Mono's
             // ShowDialog disables every open form, and hiding it enables none again; the forms of
             // this thread are enabled, as on Windows, so that the current file's fields are saved.
+            // FSC's thread may add FSC to the open forms meanwhile, so they are walked by index.
             while (!FSC.IsHandleCreated)
             {
                 Thread.Sleep(10);
             }
-            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            System.Windows.Forms.FormCollection forms = System.Windows.Forms.Application.OpenForms;
+            for (int i = 0; i < forms.Count; i++)
             {
-                if (form != FSC) form.Enabled = true;
+                if (forms[i] != FSC) forms[i].Enabled = true;
             }
             IsNeedSaveChange = true;
             saveAnaReportDataToFile();
