@@ -1146,12 +1146,11 @@ namespace IRViewer
                     Process[] process= Process.GetProcessesByName("WINWORD");//获取word进程
                     foreach(Process p in process)
                     {
-                        // An empty startTime means no Word instance belongs to this report. If any
-                        // Word process exists, the method returns here without showing the
-                        // message.
+                        // An empty startTime means no Word instance belongs to this report, so
+                        // none is ended and the message below is still shown.
                         if (startTime.Equals(string.Empty))
                         {
-                            return;
+                            break;
                         }
                         // Only instances started after startTime are ended.
                         if (p.StartTime>DateTime.Parse(startTime))
@@ -1314,6 +1313,7 @@ namespace IRViewer
                 // maps any other value to English.
                 RegistryKey reg = RegKeyLan.CreateSubKey("SoftWare\\CYRENOR\\IRViewer");
                 reg.SetValue("lan", "cn");
+                reg.Close();
             }
             catch (Exception ex)
             {
@@ -1335,6 +1335,7 @@ namespace IRViewer
             {
                 RegistryKey reg = RegKeyLan.CreateSubKey("SoftWare\\CYRENOR\\IRViewer");
                 reg.SetValue("lan", "tw");
+                reg.Close();
             }
             catch (Exception ex)
             {
@@ -1356,6 +1357,7 @@ namespace IRViewer
             {
                 RegistryKey reg = RegKeyLan.CreateSubKey("SoftWare\\CYRENOR\\IRViewer");
                 reg.SetValue("lan", "en");
+                reg.Close();
             }
             catch (Exception ex)
             {
@@ -1523,7 +1525,8 @@ namespace IRViewer
         }
 
         /// <summary>
-        /// Writes the marks and report fields back into the current file as a trailer: "moflag:" +
+        /// Writes the marks and report fields back into the current infrared file (for a visible
+        /// image, its partner, where setFileName reads them) as a trailer: "moflag:" +
         /// the control's mark string + "*" + the report fields joined by commas. For example, mark
         /// string M and fields a, b give "moflag:M*a,b". Unless IsNeedSaveChange is set, nothing is
         /// written when the marks equal what was loaded or are only "Max-".
@@ -1577,7 +1580,7 @@ namespace IRViewer
                 try
                 {
                     //不使用AddWrite，而使用全部读取并覆盖的方式来避免溢出错误
-                    fs = File.Open(FileNames[FileCur], FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                    fs = File.Open(IRControlIndex == 1 ? FileNames[FileCur] : FileNameAnother, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
                     sr = new StreamReader(fs, Encoding.Default);
 
                     string srvalue = sr.ReadToEnd();
@@ -1643,6 +1646,7 @@ namespace IRViewer
                 RegistryKey reg = RegKeyLan.CreateSubKey("SoftWare\\CYRENOR\\IRViewer");
                 reg.SetValue("colorindex", this.CurColorIndex.ToString());
                 reg.SetValue("colorInv", this.调色版取反ToolStripMenuItem.Checked ? "1" : "0");
+                reg.Close();
             }
             catch (Exception ex)
             {
@@ -1720,6 +1724,7 @@ namespace IRViewer
 
                 oldcolorIndex = reg.GetValue("colorInv");
                 this.调色版取反ToolStripMenuItem.Checked = oldcolorIndex.ToString().Equals("1") ? true : false;
+                reg.Close();
             }
             catch (Exception ex)
             {

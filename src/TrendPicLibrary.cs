@@ -8,8 +8,9 @@ namespace IRViewer
 {
     class TrendPicLibrary
     {
-        public int PixInterval { get { return pixInterval; } set { pixInterval = value; } }
+        public int PixInterval { get { return pixInterval; } set { pixInterval = pixIntervalSet = value; } }
         private int pixInterval = 40;  //默认画取值点之间的间隔40个像素
+        private int pixIntervalSet = 40;  //The spacing set, from which each new series starts
 
         public int IntervalLeft { get { return intervalLeft; } set { intervalLeft = value; } }
         private int intervalLeft = 25;  //左坐标轴距离板框边界的距离
@@ -58,6 +59,10 @@ namespace IRViewer
             if (NeedReCreate && ListTemps.Count < 2) return null;
             if (NeedReCreate)
             {
+                MaxT = -1e+10f;
+                MinT = 1e+10f;
+                sumT = 0;
+                pixInterval = pixIntervalSet;
                 for (int i = 0; i < ListTemps.Count; i++)
                 {
                     float t = ListTemps[i];
@@ -69,6 +74,13 @@ namespace IRViewer
                 // max 40 and min 20 give a scale from 41 down to 19.
                 maxTGraduation = MaxT + (MaxT - MinT) * maxMinGraduationLevel;//如果MaxT = max,MinT = min，那么MaxTGraduation = max+(max-min)*0.05
                 minTGraduation = MinT - (MaxT - MinT) * maxMinGraduationLevel;//如果MaxT = max,MinT = min，那么minTGraduation = min -(max-min)*0.05 
+                // Equal readings leave no range to scale by, so each tick then steps one degree
+                // and the line runs through the middle.
+                if (MaxT == MinT)
+                {
+                    maxTGraduation += yGraduationCount / 2f;
+                    minTGraduation -= yGraduationCount / 2f;
+                }
             }
             #endregion
             //initialize all variables (定义各个变量值)
@@ -84,7 +96,7 @@ namespace IRViewer
                     // A short series fills the panel width instead. For example, 10 readings on a
                     // 600 px panel give 60 px per reading.
                     BM = new Bitmap(panelwidth, panelheight);//采用contorl
-                    // This overwrites PixInterval, so later calls start from the changed spacing.
+                    // This overwrites PixInterval; the next series starts again from the spacing set.
                     pixInterval = panelwidth / (ListTemps.Count);
                 }
             }
@@ -103,9 +115,9 @@ namespace IRViewer
             #region 画Y轴的坐标点数值
             for (int i = 0; i <= yGraduationCount; i++)
             {
-                // Splits the sum of the axis top and bottom Y into yGraduationCount steps. For
-                // example, (10+240)/4 gives ticks at 0, 62, 125, 187 and 250.
-                Point Cur = new Point(IntervalLeft, (int)((LGraduation[0].Y+LGraduation[1].Y)*1.0/ yGraduationCount * i));
+                // Splits the axis from its top to its bottom Y into yGraduationCount steps. For
+                // example, 10 to 240 gives ticks at 10, 67, 125, 182 and 240.
+                Point Cur = new Point(IntervalLeft, LGraduation[0].Y + (int)((LGraduation[1].Y-LGraduation[0].Y)*1.0/ yGraduationCount * i));
                 // Only the inner ticks get a mark. The top and bottom labels are moved down or up
                 // so they stay inside the image.
                 if (i != 0 && i != yGraduationCount)
@@ -114,14 +126,14 @@ namespace IRViewer
                     // Labels run from maxTGraduation down to minTGraduation in equal steps,
                     // rounded to whole numbers.
                     graphic.DrawString(((maxTGraduation - (maxTGraduation - minTGraduation) / yGraduationCount * i)).ToString("0."), fontGraduation,
-                                            new SolidBrush(Color.Black), new Point(0, Cur.Y - 5));
+                                            Brushes.Black, new Point(0, Cur.Y - 5));
                 }
                 else if (i == 0)
                     graphic.DrawString(((maxTGraduation - (maxTGraduation - minTGraduation) / yGraduationCount * i)).ToString("0."), fontGraduation,
-                                                    new SolidBrush(Color.Black), new Point(0, Cur.Y + 5));
+                                                    Brushes.Black, new Point(0, Cur.Y + 5));
                 else //i==yGraduationCount
                     graphic.DrawString(((maxTGraduation - (maxTGraduation - minTGraduation) / yGraduationCount * i)).ToString("0."), fontGraduation,
-                                                    new SolidBrush(Color.Black), new Point(0, Cur.Y - 15));
+                                                    Brushes.Black, new Point(0, Cur.Y - 15));
             }
             #endregion
 
@@ -129,10 +141,9 @@ namespace IRViewer
 
             #region 画Trend
             //计算PointTend
-            if (NeedReCreate && PointTrend == null)
+            if (NeedReCreate)
             {
-                // Points are computed only while PointTrend is null. Once set, later calls reuse
-                // them even with new readings.
+                // Points are computed for each new series; other calls reuse them.
                 PointTrend = new Point[ListTemps.Count];
                 for (int i = 0; i < ListTemps.Count; i++)
                 {
@@ -157,7 +168,7 @@ namespace IRViewer
             else if (curPointIndex >= PointTrend.Length)
                 curPointIndex = PointTrend.Length - 1;
             // The circle is 10 px across, offset 3 px left and 5 px up from the point.
-            graphic.FillEllipse(new SolidBrush(Color.Purple), PointTrend[curPointIndex].X - 3, PointTrend[curPointIndex].Y - 5, 10, 10);
+            graphic.FillEllipse(Brushes.Purple, PointTrend[curPointIndex].X - 3, PointTrend[curPointIndex].Y - 5, 10, 10);
             #endregion
 
 
@@ -165,7 +176,7 @@ namespace IRViewer
             // The average is sumT divided by the number of stored points.
             graphic.DrawString(string.Format("Max:{0} Min:{1} Avg:{2}", MaxT.ToString("0."), MinT.ToString("0."),
                                     (sumT / PointTrend.Length).ToString("0.")), fontGraduation,
-                                    new SolidBrush(Color.Red), this.IntervalLeft, BM.Height - this.intervalBottom);
+                                    Brushes.Red, this.IntervalLeft, BM.Height - this.intervalBottom);
 
             graphic.Dispose();
             return BM;

@@ -126,6 +126,8 @@ namespace IRViewer.Tests
                 Assert.Equal("61.0", ir.GetAnaTemps("R"));
                 Click(viewer, "toolStripButtonDel_Click");
                 Assert.EndsWith(";PL-0,0,14,10", ir.Ana);
+                Click(viewer, "englishToolStripMenuItem_Click");
+                Assert.EndsWith("+PL-0,0,14,10*,,,,,,,,,", File.ReadAllText(Sample("site1.ima")));
 
                 Answer(box => Press(box, DialogResult.No));
                 Click(viewer, "toolStripButtonDelAll_Click");
