@@ -435,9 +435,9 @@ namespace IRViewer
             }
             // A stored index of 7–12 is the inverted form of palette 1–6, so the menu item is the
             // index minus 6. For example, 8 checks item 2.
-            if (CurColorIndex > 6)
+            if (CurColorIndex > ColorTabelCount)
             {
-                setColorIndex(CurColorIndex - 6);
+                setColorIndex(CurColorIndex - ColorTabelCount);
             }
             else
             {
@@ -667,7 +667,7 @@ namespace IRViewer
             CurColorIndex = 1;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(1);
         }
@@ -678,7 +678,7 @@ namespace IRViewer
             CurColorIndex = 2;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(2);
         }
@@ -689,7 +689,7 @@ namespace IRViewer
             CurColorIndex = 3;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(3);
         }
@@ -700,7 +700,7 @@ namespace IRViewer
             CurColorIndex = 4;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(4);
         }
@@ -711,7 +711,7 @@ namespace IRViewer
             CurColorIndex = 5;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(5);
         }
@@ -722,7 +722,7 @@ namespace IRViewer
             CurColorIndex = 6;
             if (this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
             setColorIndex(6);
         }
@@ -734,11 +734,11 @@ namespace IRViewer
             // therefore means inversion was just turned off, e.g. 8 becomes 2.
             if (!this.调色版取反ToolStripMenuItem.Checked)
             {
-                CurColorIndex -= 6;
+                CurColorIndex -= ColorTabelCount;
             }
             else
             {
-                CurColorIndex += 6;
+                CurColorIndex += ColorTabelCount;
             }
            
             setColorIndex(7);
@@ -879,7 +879,7 @@ namespace IRViewer
                     {
                         // The invert check is set just above, so this always gives 7, the inverted
                         // first palette.
-                        CurColorIndex += 6;
+                        CurColorIndex += ColorTabelCount;
                     }
                     setColorIndex(1);
                 }
@@ -907,7 +907,7 @@ namespace IRViewer
                     this.调色版取反ToolStripMenuItem.Checked = true;
                     if (this.调色版取反ToolStripMenuItem.Checked)
                     {
-                        CurColorIndex += 6;
+                        CurColorIndex += ColorTabelCount;
                     }
                     setColorIndex(4);
                 }
@@ -1140,7 +1140,6 @@ namespace IRViewer
             }
             catch (Exception ex)
             {
-                Process proc = new Process();
                 try
                 {
                     Process[] process= Process.GetProcessesByName("WINWORD");//获取word进程
@@ -1443,7 +1442,6 @@ namespace IRViewer
         /// </summary>
         private void killWord(string filename)
         {
-            Process proc = new Process();
             try
             {
                 Process[] process = Process.GetProcessesByName("WINWORD");
